@@ -1,0 +1,19 @@
+using System.Configuration;
+using System.CodeDom.Compiler;
+
+namespace MarquisLogViewer.Properties
+{
+   [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+   internal sealed partial class Settings : ApplicationSettingsBase
+   {
+      private static Settings defaultInstance = ((Settings)(System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+
+      public static Settings Default
+      {
+         get
+         {
+            return defaultInstance;
+         }
+      }
+   }
+}
