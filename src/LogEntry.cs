@@ -118,8 +118,9 @@ namespace MarquisLogViewer
       }
 
       /// <summary>
-      /// Searches from the first colon to the first '.' after it, whatever startIndex is. With no
-      /// '.', Time stays DateTime.MinValue.
+      /// Searches from the first colon to the first '.' after it, whatever startIndex is, and
+      /// returns the colon that follows the dropped fraction, before the component. With no '.',
+      /// Time stays DateTime.MinValue.
       /// </summary>
       private int ExtractDateAndTime ( string logEntryText, int startIndex, int logFileYear )
       {
@@ -131,7 +132,7 @@ namespace MarquisLogViewer
             {
                string extractedDateTime = logEntryText.Substring( colonIndex + 1, commaIndex - colonIndex - 1 ).Trim();
                Time = DateTimeParser.Parse( extractedDateTime, logFileYear );
-               return commaIndex;
+               return Math.Max( commaIndex, logEntryText.IndexOf( ':', commaIndex ) );
             }
             return colonIndex;
          }
