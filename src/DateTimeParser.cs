@@ -56,9 +56,9 @@ namespace MarquisLogViewer
             {
             }
          }
-         // A day outside the month's range makes this constructor throw
-         // ArgumentOutOfRangeException.
-         return new DateTime ( year, month, day );
+         // A day past the month's end, such as Feb 29 in a year that is not a leap year, is taken
+         // as the month's last day.
+         return new DateTime ( year, month, Math.Min ( day, DateTime.DaysInMonth ( year, month ) ) );
       }
 
       /// <summary>

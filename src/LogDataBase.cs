@@ -162,14 +162,16 @@ namespace MarquisLogViewer
             System.DateTime fileDateTime = File.GetLastWriteTime(logFilePath);
 
             //Open the log file
-            FileStream fs = new FileStream(logFilePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
-            StreamReader logFile = new StreamReader(fs);
-            string entryText = logFile.ReadLine();
-            while (entryText != null)
+            using (FileStream fs = new FileStream(logFilePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite))
+            using (StreamReader logFile = new StreamReader(fs))
             {
-               LogEntry entry = new LogEntry(entryText, fileDateTime.Year, _currentIndex++ ,hostName); 
-               AddToStores(entry);
-               entryText = logFile.ReadLine();
+               string entryText = logFile.ReadLine();
+               while (entryText != null)
+               {
+                  LogEntry entry = new LogEntry(entryText, fileDateTime.Year, _currentIndex++ ,hostName); 
+                  AddToStores(entry);
+                  entryText = logFile.ReadLine();
+               }
             }
 
             PostLoadAction ();

@@ -66,6 +66,14 @@ namespace MarquisLogViewer.Tests
          Assert.Equal ( "not a log line", data.GetLogEntryText ( 1 ) );
 
          Assert.False ( data.Load ( Path.Combine ( folder, "missing.log" ) ) );
+
+         // Load leaves the file closed, and a leap day in a file of a common year still loads.
+         new FileStream ( path, FileMode.Open, FileAccess.ReadWrite, FileShare.None ).Dispose ();
+         string leapPath = WriteLog ( "leap.log", "INFO: Feb 29,01:02:03.000: Clock [1] : leap day" );
+         File.SetLastWriteTime ( leapPath, new DateTime ( 2021, 6, 1 ) );
+         LogData leapData = new LogData ();
+         Assert.True ( leapData.Load ( leapPath ) );
+         Assert.Equal ( new DateTime ( 2021, 2, 28, 1, 2, 3 ), leapData.GetLogEntry ( 0 ).Time );
       }
 
       [Fact]
