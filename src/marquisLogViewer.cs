@@ -135,24 +135,26 @@ namespace MarquisLogViewer
       /// </summary>
       private void openLogFileButton_Click ( object sender, EventArgs e )
       {
-         OpenFileDialog openLogFileDlg = new OpenFileDialog();
-         if ( openLogFileDlg.ShowDialog () == DialogResult.OK )
+         using ( OpenFileDialog openLogFileDlg = new OpenFileDialog() )
          {
-            Cursor.Current = Cursors.WaitCursor;
-            bool bLoaded = logStore.Load ( openLogFileDlg.FileName );
-            if ( bLoaded )
+            if ( openLogFileDlg.ShowDialog () == DialogResult.OK )
             {
-               UpdateLogView ();
-               // The thread list is rebuilt because a new file can add thread IDs, and this
-               // selects the no-filter entry again.
-               InitialiseThreadIDFilterControl ();
+               Cursor.Current = Cursors.WaitCursor;
+               bool bLoaded = logStore.Load ( openLogFileDlg.FileName );
+               if ( bLoaded )
+               {
+                  UpdateLogView ();
+                  // The thread list is rebuilt because a new file can add thread IDs, and this
+                  // selects the no-filter entry again.
+                  InitialiseThreadIDFilterControl ();
+               }
+               else
+               {
+                  string errorString = "Could not open file [" + openLogFileDlg.FileName + "]";
+                  MessageBox.Show ( this, errorString, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning );
+               }
+               Cursor.Current = Cursors.Default;
             }
-            else
-            {
-               string errorString = "Could not open file [" + openLogFileDlg.FileName + "]";
-               MessageBox.Show ( this, errorString, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning );
-            }
-            Cursor.Current = Cursors.Default;
          }
       }
 
