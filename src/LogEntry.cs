@@ -127,12 +127,12 @@ namespace MarquisLogViewer
          int colonIndex = logEntryText.IndexOf(':');
          if (colonIndex != -1)
          {
-            int commaIndex = logEntryText.IndexOf('.', colonIndex);
-            if (commaIndex != -1)
+            int dotIndex = logEntryText.IndexOf('.', colonIndex);
+            if (dotIndex != -1)
             {
-               string extractedDateTime = logEntryText.Substring( colonIndex + 1, commaIndex - colonIndex - 1 ).Trim();
+               string extractedDateTime = logEntryText.Substring( colonIndex + 1, dotIndex - colonIndex - 1 ).Trim();
                Time = DateTimeParser.Parse( extractedDateTime, logFileYear );
-               return Math.Max( commaIndex, logEntryText.IndexOf( ':', commaIndex ) );
+               return Math.Max( dotIndex, logEntryText.IndexOf( ':', dotIndex ) );
             }
             return colonIndex;
          }

@@ -95,10 +95,10 @@ namespace MarquisLogViewer
       /// </summary>
       private int GetSelectionInView ()
       {
-         ListView.SelectedIndexCollection SelectedIndexCollection = logView.SelectedIndices;
-         if ( SelectedIndexCollection.Count == 1 )
+         ListView.SelectedIndexCollection selectedIndices = logView.SelectedIndices;
+         if ( selectedIndices.Count == 1 )
          {
-            return SelectedIndexCollection [ 0 ];
+            return selectedIndices [ 0 ];
          }
          return -1;
       }
