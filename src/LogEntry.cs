@@ -108,8 +108,7 @@ namespace MarquisLogViewer
       private LogEntryLevel ConvertToLogLevel ( string levelText )
       {
          string levelUpper = levelText.ToUpper ();
-         Type enumerationType = typeof ( LogEntryLevel );
-         foreach (LogEntryLevel eValue in Enum.GetValues ( enumerationType ) )
+         foreach (LogEntryLevel eValue in Enum.GetValues ( typeof ( LogEntryLevel ) ) )
          {
             if ( levelUpper.IndexOf(eValue.ToString()) != -1)
                return eValue;

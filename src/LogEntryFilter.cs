@@ -35,7 +35,7 @@ namespace MarquisLogViewer
       /// </summary>
       private bool PassesLevelFilter ( LogEntry entry )
       {
-         return (int) entry.Level <= (int) levelFilter;
+         return entry.Level <= levelFilter;
       }
 
       /// <summary>

@@ -79,8 +79,7 @@ namespace MarquisLogViewer
 
       private void InitialiseLevelFilterControl()
       {
-         Type enumerationType = typeof ( LogEntryLevel );
-         foreach ( LogEntryLevel eValue in Enum.GetValues ( enumerationType ) )
+         foreach ( LogEntryLevel eValue in Enum.GetValues ( typeof ( LogEntryLevel ) ) )
          {
             levelFilterControl.Items.Add ( eValue.ToString () );
          }
